@@ -1,0 +1,21 @@
+using System;
+using UnityEngine;
+[Serializable]
+public class PropellerRotation : MonoBehaviour
+{
+	private float rotSpeed;
+	
+	public PropellerRotation()
+	{
+		this.rotSpeed = 60;
+	}
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+		this.transform.Rotate((float) 0, (float) 0, - this.rotSpeed * Time.deltaTime);
+	}
+}
