@@ -46,7 +46,6 @@ public class OnGuiGravity2x2Obj : MonoBehaviour
 			this.durakSec = 1;
 			this.object1.GetComponent<Rigidbody2D>().gravityScale = this.gravityScaleObj1;
 			this.object2.GetComponent<Rigidbody2D>().gravityScale = this.gravityScaleObj2;
-			this.object2.GetComponent<Rigidbody2D>().gravityScale = this.gravityScaleObj1;
 			this.object1.GetComponent<Rigidbody2D>().isKinematic = false;
 			this.object2.GetComponent<Rigidbody2D>().isKinematic = false;
 			this.ball = GameObject.FindWithTag("Player");
