@@ -88,6 +88,7 @@ namespace UnityEngine
 		private static List<MonoBehaviour> Behaviours() =>
 			SceneManager.objects.ToList().SelectMany(o => o.components.OfType<MonoBehaviour>().ToList()).Where(Live).ToList();
 
+		// Checked again at each call: a behaviour disabled or ended earlier in the phase gets none.
 		private static void CallAll(string methodName)
 		{
 			foreach (var behaviour in Behaviours().Where(Live))

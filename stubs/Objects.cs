@@ -45,10 +45,11 @@ namespace UnityEngine
 
 		public static GameObject FindWithTag(string tag) => SceneManager.objects.FirstOrDefault(o => o.tag == tag);
 
-		// Calls the method on each MonoBehaviour of this object that has it, with the value where it takes one.
+		// Calls the method on each enabled MonoBehaviour of this object that has it, with the value where
+		// it takes one.
 		public void SendMessage(string methodName, object value = null)
 		{
-			foreach (var behaviour in components.OfType<MonoBehaviour>().ToList())
+			foreach (var behaviour in components.OfType<MonoBehaviour>().Where(b => b.enabled).ToList())
 			{
 				var method = behaviour.GetType().GetMethod(methodName, Engine.Members);
 				method?.Invoke(behaviour, method.GetParameters().Length == 0 ? null : new[] { value });

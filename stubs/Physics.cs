@@ -7,7 +7,6 @@ namespace UnityEngine
 {
 	public class Camera : Behaviour
 	{
-		public bool orthographic = true;
 		public float orthographicSize = 5;
 
 		public static Camera main => GameObject.FindWithTag("MainCamera")?.GetComponent<Camera>() is Camera camera && camera.enabled ? camera : null;

@@ -33,26 +33,15 @@ public class LevelTests
 		var handler = Scene.Add<GameEventHandler>("GameEventHandler");
 		Engine.Frame(0.02f);
 
-		Scene.Point(plank.transform.position);
-		Input.HoldMouseButton();
-		Engine.Frame(0.02f);
-		Scene.Point(new Vector3(2, 1, 0));
-		Engine.Run(0.1f);
+		Scene.Drag(plank, new Vector3(2, 1, 0), 0.1f);
 		Scene.Near(new Vector3(-3, 0, 0), plank.transform.position);
-		Engine.Run(0.1f);
+		Scene.Drag(plank, new Vector3(2, 1, 0), 0.2f);
 		Scene.Near(new Vector3(2, 1, 0), plank.transform.position);
-		Input.ReleaseMouseButton();
-		Engine.Frame(0.02f);
 
-		Scene.Point(box.transform.position);
-		Input.HoldMouseButton();
-		Engine.Frame(0.02f);
-		Scene.Point(new Vector3(1, -2, 0));
-		Engine.Frame(0.02f);
+		Scene.Drag(box, new Vector3(1, -2, 0), 0.02f);
 		Scene.Near(new Vector3(1, -2, 0), box.transform.position);
 		handler.isGravityOn = true;
-		Scene.Point(new Vector3(3, -2, 0));
-		Engine.Frame(0.02f);
+		Scene.Drag(box, new Vector3(3, -2, 0), 0.02f);
 		Scene.Near(new Vector3(1, -2, 0), box.transform.position);
 	}
 
@@ -427,9 +416,7 @@ public class LevelTests
 		Engine.Frame(0.02f);
 		Assert.Equal(0, sound.bounceCount);
 
-		var crate = Scene.Add<AudioSource>("Crate");
-		crate.clip = new AudioClip(0.2f);
-		crate.gameObject.AddComponent<CollisionsSound>();
+		var crate = Scene.Sounding<CollisionsSound>("Crate", 0.2f);
 		Engine.Run(1.1f);
 		Scene.Collide(crate.gameObject, "Rock");
 		Assert.False(crate.isPlaying);
@@ -441,9 +428,7 @@ public class LevelTests
 	public void ObjectSoundWaitsASecond()
 	{
 		Scene.Start();
-		var crate = Scene.Add<AudioSource>("Crate");
-		crate.clip = new AudioClip(0.2f);
-		crate.gameObject.AddComponent<CollisionsSound>();
+		var crate = Scene.Sounding<CollisionsSound>("Crate", 0.2f);
 		Engine.Run(1.1f);
 		Scene.Collide(crate.gameObject, "Rock", "CollisionSound");
 		Engine.Run(0.5f);

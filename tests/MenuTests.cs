@@ -228,9 +228,7 @@ public class MenuTests
 	public void LevelMusicRepeatsAndEscapeGoesBack()
 	{
 		Scene.Start();
-		var music = Scene.Add<AudioSource>("Music");
-		music.clip = new AudioClip(1);
-		music.gameObject.AddComponent<LevelLoader>();
+		var music = Scene.Sounding<LevelLoader>("Music", 1);
 		Engine.Run(1.5f);
 		Assert.True(music.isPlaying);
 		Scene.Press(KeyCode.Escape);

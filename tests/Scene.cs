@@ -56,6 +56,27 @@ static class Scene
 		return ball;
 	}
 
+	// An object whose component T plays its AudioSource, with a clip of the given length.
+	public static AudioSource Sounding<T>(string name, float length) where T : Component, new()
+	{
+		var source = Add<AudioSource>(name);
+		source.clip = new AudioClip(length);
+		source.gameObject.AddComponent<T>();
+		return source;
+	}
+
+	// Presses on the piece, holds the button for the given seconds, moves to the point and releases.
+	public static void Drag(GameObject piece, Vector3 to, float hold)
+	{
+		Point(piece.transform.position);
+		Input.HoldMouseButton();
+		Engine.Run(hold);
+		Point(to);
+		Engine.Frame(0.02f);
+		Input.ReleaseMouseButton();
+		Engine.Frame(0.02f);
+	}
+
 	public static void Point(Vector3 world, float dx = 0, float dy = 0) =>
 		Input.mousePosition = Camera.main.WorldToScreenPoint(world) + new Vector3(dx, dy, 0);
 

@@ -100,12 +100,7 @@ public class TutorialTests
 		Engine.Frame(0.02f);
 		events.Tutorial2Step3Fix();
 		Engine.Frame(0.02f);
-		Scene.Point(plank.transform.position);
-		Input.HoldMouseButton();
-		Engine.Run(0.2f);
-		Scene.Point(new Vector3(2, 1, 0));
-		Engine.Frame(0.02f);
-		Input.ReleaseMouseButton();
+		Scene.Drag(plank, new Vector3(2, 1, 0), 0.2f);
 		Engine.Run(5.5f);
 		Scene.Near(new Vector3(0, -20, 0), tutorial.PannelTutorial3.transform.position);
 		Engine.Run(5);
