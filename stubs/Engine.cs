@@ -50,7 +50,7 @@ namespace UnityEngine
 			Time.frameCount++;
 			Input.NextFrame();
 			inFrame = true;
-			foreach (var behaviour in Behaviours().Where(b => !b.started))
+			foreach (var behaviour in Behaviours().Where(b => !b.started && Live(b)))
 			{
 				behaviour.started = true;
 				Call(behaviour, "Start");
@@ -86,9 +86,9 @@ namespace UnityEngine
 			behaviour.enabled && behaviour.gameObject.components.Contains(behaviour) && SceneManager.objects.Contains(behaviour.gameObject);
 
 		private static List<MonoBehaviour> Behaviours() =>
-			SceneManager.objects.ToList().SelectMany(o => o.components.OfType<MonoBehaviour>().ToList()).Where(Live).ToList();
+			SceneManager.objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
 
-		// Checked again at each call: a behaviour disabled or ended earlier in the phase gets none.
+		// Each behaviour is checked when its turn comes: one disabled or ended earlier in the phase gets none.
 		private static void CallAll(string methodName)
 		{
 			foreach (var behaviour in Behaviours().Where(Live))
