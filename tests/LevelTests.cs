@@ -182,7 +182,7 @@ public class LevelTests
 	[Fact]
 	public void RunButtonsDoNothingWhileTimeIsStopped()
 	{
-		var (handler, level, ball) = Level(typeof(OnGuiGravity));
+		var (handler, _, ball) = Level(typeof(OnGuiGravity));
 		Time.timeScale = 0;
 		handler.GravityDefault();
 		handler.GravitySound();
