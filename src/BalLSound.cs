@@ -27,7 +27,7 @@ public class BalLSound : MonoBehaviour
 	{
 		if(coll.gameObject.name=="Basket_bottom")isFinish +=1;
 	
-	if(isFinish==1)
+	if(isFinish==1 && coll.gameObject.name=="Basket_bottom")
 	{
 				bounceCount = 0;
 			GetComponent<AudioSource>().clip = bounceFinish;

@@ -11,7 +11,7 @@ public class Borders : UnityEngine.MonoBehaviour
 	public virtual void Update()
 	{
 		leftWall.size = new UnityEngine.Vector2(1, mainCam.ScreenToWorldPoint(new UnityEngine.Vector3(0, UnityEngine.Screen.height * 2, 0)).y);
-		leftWall.offset = new UnityEngine.Vector2(mainCam.ScreenToWorldPoint(new UnityEngine.Vector3(0, 0, 0)).x, 0);
+		leftWall.offset = new UnityEngine.Vector2(mainCam.ScreenToWorldPoint(new UnityEngine.Vector3(0, 0, 0)).x - 0.5f, 0);
 		rightWall.size = new UnityEngine.Vector2(1, mainCam.ScreenToWorldPoint(new UnityEngine.Vector3(0, UnityEngine.Screen.height * 2, 0)).y);
 		rightWall.offset = new UnityEngine.Vector2(mainCam.ScreenToWorldPoint(new UnityEngine.Vector3(UnityEngine.Screen.width, 0, 0)).x + 0.5f, 0);
 	}

@@ -33,7 +33,7 @@ public class MainMenu : MonoBehaviour
 
         //if no sound in settings, turn off sound
         if (PlayerPrefs.GetInt("SoundState") == 1)
-            AudioListener.volume = 100;
+            AudioListener.volume = 1;
         else
             AudioListener.volume = 0;
 

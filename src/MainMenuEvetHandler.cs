@@ -13,7 +13,7 @@ public class MainMenuEvetHandler : MonoBehaviour {
 
     public void HideAdditionMenu(GameObject quitPannel)
     {
-        iTween.MoveTo(quitPannel, iTween.Hash("position", new Vector3(quitPannel.transform.position.x , quitPannel.transform.position.x + 800, 0), "time", 0.5f));
+        iTween.MoveTo(quitPannel, iTween.Hash("position", new Vector3(quitPannel.transform.position.x , quitPannel.transform.position.y + 800, 0), "time", 0.5f));
     }
 
     public void ApplicationQuit()

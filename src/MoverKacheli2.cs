@@ -18,9 +18,9 @@ public class MoverKacheli2 : MonoBehaviour {
         rotAngle = 60 * Time.deltaTime;
         transform.Rotate(0, 0, rotAngle * direction);
         angleObject1 = objKacheli.transform.eulerAngles.z;
-        if (angleObject1 > 270 && angleObject1 < 271)
+        if (angleObject1 > 270 && angleObject1 < 271 + rotAngle)
             direction = -1;
-        if (angleObject1 < 91 && angleObject1 > 90)
+        if (angleObject1 < 91 && angleObject1 > 90 - rotAngle)
             direction = 1;
     }
 }

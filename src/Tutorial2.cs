@@ -35,7 +35,8 @@ public class Tutorial2 : MonoBehaviour
 
 	/// <summary>
 	/// Set to 1 once a run has saved object1's pose. A reset restores object1 only when this is
-	/// nonzero, so a reset before any run leaves object1 in place and keeps isStep3Fix set.
+	/// nonzero, so a reset before any run leaves object1 in place and keeps isStep3Fix set until a
+	/// run clears it.
 	/// </summary>
 	private int durakSec;
 
@@ -142,6 +143,7 @@ public class Tutorial2 : MonoBehaviour
 				timePlayPressed1 = Time.time;
 				tutorialPlayed1 = true;
 				isStep3 = false;
+				isStep3Fix = false;
 				tutorialPlayed0 = false;
 			}
 			bool flag5 = isStep3Fix;
@@ -247,8 +249,8 @@ public class Tutorial2 : MonoBehaviour
 			if (flag12)
 			{
 				// For example, with the later-phase run at 20 s, from 26 s on a drag or rotation
-				// after a reset slides PannelTutorial3 to PannelTutorial1's height. The tween is
-				// restarted on every OnGUI call while this holds.
+				// after a reset slides PannelTutorial3 to PannelTutorial1's height. Clearing
+				// countPlayPressed makes the tween start only once.
 				bool flag13 = !(Time.time - timePlayPressed2 > (float)6);
 				if (!flag13)
 				{
@@ -256,6 +258,7 @@ public class Tutorial2 : MonoBehaviour
 					if (flag14)
 					{
 						iTween.MoveTo(PannelTutorial3, iTween.Hash("position", new Vector3(PannelTutorial3.transform.position.x, PannelTutorial1Ypos, 0f), "time", 0.5f));
+						countPlayPressed = 0;
 					}
 				}
 			}

@@ -450,16 +450,16 @@ public class LevelTests
 		oven.objDuhovka = oven.gameObject;
 		var seesaw = Scene.Add<MoverKacheli2>("Seesaw");
 		seesaw.objKacheli = seesaw.gameObject;
-		seesaw.transform.eulerAngles = new Vector3(0, 0, 180);
+		seesaw.transform.eulerAngles = new Vector3(0, 0, 181.1f);
 		var propeller = Scene.Add<PropellerRotation>("Propeller");
 		float[] low = { 9, 9, 999, 999 }, high = { -9, -9, -999, -999 };
 		for (int frame = 0; frame < 800; frame++)
 		{
-			Engine.Frame(0.01f);
+			Engine.Frame(0.02f);
 			float[] now = { platform.transform.position.x, swing.transform.position.y, oven.transform.eulerAngles.z, seesaw.transform.eulerAngles.z };
 			for (int i = 0; i < 4; i++)
 				(low[i], high[i]) = (Math.Min(low[i], now[i]), Math.Max(high[i], now[i]));
-			if (frame == 99)
+			if (frame == 49)
 				Scene.Near(300, propeller.transform.eulerAngles.z);
 			if (frame == 199)
 				(low[2], high[2]) = (999, -999);

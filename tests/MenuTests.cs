@@ -80,7 +80,7 @@ public class MenuTests
 		Scene.Near(new Vector3(5, 2, 0), panel.transform.position);
 		events.HideAdditionMenu(panel);
 		Engine.Run(0.55f);
-		Scene.Near(new Vector3(5, 805, 0), panel.transform.position);
+		Scene.Near(new Vector3(5, 802, 0), panel.transform.position);
 		events.ApplicationQuit();
 		Assert.True(Application.hasQuit);
 	}
@@ -102,7 +102,7 @@ public class MenuTests
 		Scene.Start();
 		PlayerPrefs.SetInt("SoundState", 1);
 		Menu();
-		Assert.Equal(100, AudioListener.volume);
+		Assert.Equal(1, AudioListener.volume);
 		Scene.ClickGui(Sound, Bottom);
 		Assert.Equal(0, PlayerPrefs.GetInt("SoundState"));
 		Assert.Equal(0, AudioListener.volume);
@@ -256,7 +256,7 @@ public class MenuTests
 		Assert.Equal(1, Time.timeScale);
 		Assert.Equal(5, camera.orthographicSize);
 		Assert.Null(background.sprite);
-		Scene.Near(-8.889f, borders.leftWall.offset.x);
+		Scene.Near(-9.389f, borders.leftWall.offset.x);
 		Scene.Near(9.389f, borders.rightWall.offset.x);
 		Scene.Near(15, borders.rightWall.size.y);
 	}

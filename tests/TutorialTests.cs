@@ -125,5 +125,8 @@ public class TutorialTests
 		Engine.Frame(0.02f);
 		Scene.Near(new Vector3(1, 1, 0), plank.transform.position);
 		Assert.True(tutorial.isStep3Fix);
+		events.Tutorial2Step3();
+		Engine.Frame(0.02f);
+		Assert.False(ball.GetComponent<Rigidbody2D>().isKinematic);
 	}
 }
