@@ -65,15 +65,13 @@ public class OnGuiGravity3Obj : MonoBehaviour
 		{
 			GameObject.FindWithTag("Player").GetComponent<Rigidbody2D>().gravityScale = (float) 0;
 			{
-				float _1 = this.Xball;
 				Vector3 _0 = GameObject.FindWithTag("Player").transform.position;
-				float expr_81 = _0.x = _1;
+				_0.x = this.Xball;
 				GameObject.FindWithTag("Player").transform.position = _0;
 			}
 			{
-				float _3 = this.Yball;
 				Vector3 _2 = GameObject.FindWithTag("Player").transform.position;
-				float expr_A2 = _2.y = _3;
+				_2.y = this.Yball;
 				GameObject.FindWithTag("Player").transform.position = _2;
 			}
 			this.object1.GetComponent<Rigidbody2D>().gravityScale = (float) 0;
@@ -86,57 +84,48 @@ public class OnGuiGravity3Obj : MonoBehaviour
 			if (this.durakSec != 0)
 			{
 				{
-					float _5 = this.Xobject1;
 					Vector3 _4 = this.object1.transform.position;
-					float expr_DE = _4.x = _5;
+					_4.x = this.Xobject1;
 					this.object1.transform.position = _4;
 				}
 				{
-					float _7 = this.Yobject1;
 					Vector3 _6 = this.object1.transform.position;
-					float expr_FA = _6.y = _7;
+					_6.y = this.Yobject1;
 					this.object1.transform.position = _6;
 				}
 				{
-					float _9 = this.Xobject2;
 					Vector3 _8 = this.object2.transform.position;
-					float expr_F8 = _8.x = _9;
+					_8.x = this.Xobject2;
 					this.object2.transform.position = _8;
 				}
 				{
-					float _11 = this.Yobject2;
 					Vector3 _10 = this.object2.transform.position;
-					float expr_114 = _10.y = _11;
+					_10.y = this.Yobject2;
 					this.object2.transform.position = _10;
 				}
 				{
-					float _13 = this.Xobject4;
 					Vector3 _12 = this.object4.transform.position;
-					float expr_132 = _12.x = _13;
+					_12.x = this.Xobject4;
 					this.object4.transform.position = _12;
 				}
 				{
-					float _15 = this.Yobject4;
 					Vector3 _14 = this.object4.transform.position;
-					float expr_150 = _14.y = _15;
+					_14.y = this.Yobject4;
 					this.object4.transform.position = _14;
 				}
 				{
-					float _17 = this.angleObject1;
 					Vector3 _16 = this.object1.transform.eulerAngles;
-					float expr_167 = _16.z = _17;
+					_16.z = this.angleObject1;
 					this.object1.transform.eulerAngles = _16;
 				}
 				{
-					float _19 = this.angleObject2;
 					Vector3 _18 = this.object2.transform.eulerAngles;
-					float expr_182 = _18.z = _19;
+					_18.z = this.angleObject2;
 					this.object2.transform.eulerAngles = _18;
 				}
 				{
-					float _21 = this.angleObject4;
 					Vector3 _20 = this.object4.transform.eulerAngles;
-					float expr_19D = _20.z = _21;
+					_20.z = this.angleObject4;
 					this.object4.transform.eulerAngles = _20;
 				}
 				this.objectWithRotation1.GetComponent<Rotation>().countDoubleClicks = 0;

@@ -16,6 +16,6 @@ public class PropellerRotation : MonoBehaviour
 
 	public virtual void Update()
 	{
-		this.transform.Rotate((float) 0, (float) 0, - this.rotSpeed * Time.deltaTime);
+		this.transform.Rotate(0, 0, -this.rotSpeed * Time.deltaTime);
 	}
 }

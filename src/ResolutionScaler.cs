@@ -11,96 +11,86 @@ public class ResolutionScaler : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		Time.timeScale = (float) 1;
+		Time.timeScale = 1;
 		this.width = Screen.width;
 		this.height = Screen.height;
 		Debug.Log(this.width / this.height);
-		if (this.width / this.height > (float) 1.6 && this.width / this.height < (float) 1.7)
+		if (this.width / this.height > 1.6f && this.width / this.height < 1.7f)
 		{
-			this.mainCamera.GetComponent<Camera>().orthographicSize = (float) 3.85;
+			this.mainCamera.GetComponent<Camera>().orthographicSize = 3.85f;
 			this.backgroundImage.GetComponent<SpriteRenderer>().sprite = this.ipadSpite;
 			{
-				float _1 = (float) 1.05;
 				Vector3 _0 = this.backgroundImage.transform.localScale;
-				float expr_80 = _0.x = _1;
+				_0.x = 1.05f;
 				this.backgroundImage.transform.localScale = _0;
 			}
 			{
-				float _3 = (float) 1.04;
 				Vector3 _2 = this.backgroundImage.transform.localScale;
-				float expr_9C = _2.y = _3;
+				_2.y = 1.04f;
 				this.backgroundImage.transform.localScale = _2;
 			}
 		}
-		if (this.width / this.height > (float) 1.7 && this.width / this.height < (float) 1.71)
+		if (this.width / this.height > 1.7f && this.width / this.height < 1.71f)
 		{
-			this.mainCamera.GetComponent<Camera>().orthographicSize = (float) 3.77;
+			this.mainCamera.GetComponent<Camera>().orthographicSize = 3.77f;
 			this.backgroundImage.GetComponent<SpriteRenderer>().sprite = this.ipadSpite;
 			{
-				float _5 = (float) 1.05;
 				Vector3 _4 = this.backgroundImage.transform.localScale;
-				float expr_F7 = _4.x = _5;
+				_4.x = 1.05f;
 				this.backgroundImage.transform.localScale = _4;
 			}
 			{
-				float _7 = (float) 1.04;
 				Vector3 _6 = this.backgroundImage.transform.localScale;
-				float expr_113 = _6.y = _7;
+				_6.y = 1.04f;
 				this.backgroundImage.transform.localScale = _6;
 			}
 		}
-		if (this.width / this.height > (float) 1.33 && this.width / this.height < (float) 1.4)
+		if (this.width / this.height > 1.33f && this.width / this.height < 1.4f)
 		{
-			this.mainCamera.GetComponent<Camera>().orthographicSize = (float) 4.79;
+			this.mainCamera.GetComponent<Camera>().orthographicSize = 4.79f;
 			this.backgroundImage.GetComponent<SpriteRenderer>().sprite = this.ipadSpite;
 			{
-				float _9 = (float) 1.05;
 				Vector3 _8 = this.backgroundImage.transform.localScale;
-				float expr_16E = _8.x = _9;
+				_8.x = 1.05f;
 				this.backgroundImage.transform.localScale = _8;
 			}
 			{
-				float _11 = (float) 1.04;
 				Vector3 _10 = this.backgroundImage.transform.localScale;
-				float expr_18A = _10.y = _11;
+				_10.y = 1.04f;
 				this.backgroundImage.transform.localScale = _10;
 			}
 		}
-		float _13 = this.width / this.height;
-		if (_13 == (float) 1.6)
+		float ratio = this.width / this.height;
+		if (ratio == 1.6f)
 		{
 			this.mainCamera.GetComponent<Camera>().orthographicSize = 4.03f;
 			this.backgroundImage.GetComponent<SpriteRenderer>().sprite = this.ipadSpite;
 			{
-				float _15 = (float) 1.05;
 				Vector3 _14 = this.backgroundImage.transform.localScale;
-				float expr_1F8 = _14.x = _15;
+				_14.x = 1.05f;
 				this.backgroundImage.transform.localScale = _14;
 			}
 			{
-				float _17 = (float) 1.04;
 				Vector3 _16 = this.backgroundImage.transform.localScale;
-				float expr_214 = _16.y = _17;
+				_16.y = 1.04f;
 				this.backgroundImage.transform.localScale = _16;
 			}
 			return;
 		}
-		if (_13 != (float) 1.5)
+		if (ratio != 1.5f)
 		{
 			return;
 		}
 		this.mainCamera.GetComponent<Camera>().orthographicSize = 4.3f;
 		this.backgroundImage.GetComponent<SpriteRenderer>().sprite = this.ipadSpite;
 		{
-			float _19 = (float) 1.05;
 			Vector3 _18 = this.backgroundImage.transform.localScale;
-			float expr_25D = _18.x = _19;
+			_18.x = 1.05f;
 			this.backgroundImage.transform.localScale = _18;
 		}
 		{
-			float _21 = (float) 1.04;
 			Vector3 _20 = this.backgroundImage.transform.localScale;
-			float expr_279 = _20.y = _21;
+			_20.y = 1.04f;
 			this.backgroundImage.transform.localScale = _20;
 		}
 	}
