@@ -4,10 +4,7 @@ public class MainMenuEvetHandler : MonoBehaviour {
 
     public void ShowAdditionMenu(GameObject quitPannel)
     {
-        float temp;
-        temp = new float();
-        temp = GameObject.Find("buttonPlay").transform.position.y;
-        iTween.MoveTo(quitPannel, iTween.Hash("position", new Vector3(quitPannel.transform.position.x, temp, 0), "time", 0.5f));
+        iTween.MoveTo(quitPannel, iTween.Hash("position", new Vector3(quitPannel.transform.position.x, GameObject.Find("buttonPlay").transform.position.y, 0), "time", 0.5f));
     }
 
 

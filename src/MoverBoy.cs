@@ -10,9 +10,6 @@ public class MoverBoy : MonoBehaviour {
 
     public void Twerk()
     {
-        float temp;
-        temp = new float();
-        temp = gameObject.transform.position.x;
         iTween.ShakePosition(gameObject, iTween.Hash("y", 1f, "time", 0.8f, "delay", 2f  , "loopType", iTween.LoopType.loop));
     }
 }
