@@ -46,7 +46,7 @@ public class BallControllerFinish : UnityEngine.MonoBehaviour
 		limits[0] = limit1;
 		limits[1] = limit2;
 		limits[2] = limit3;
-		curentLevelScore = UnityEngine.PlayerPrefs.GetInt((Boo.Lang.Runtime.RuntimeServices.op_Addition("LevelScore", UnityEngine.Application.loadedLevel.ToString())));
+		curentLevelScore = UnityEngine.PlayerPrefs.GetInt("LevelScore" + UnityEngine.Application.loadedLevel.ToString());
 	}
 
 	public virtual void Update()
@@ -58,65 +58,45 @@ public class BallControllerFinish : UnityEngine.MonoBehaviour
 
 	public virtual void TwiterShare(object text, object url, object lang)
 	{
-		string i = Boo.Lang.Runtime.RuntimeServices.op_Addition(Address, "?text=");
-		object r = text;
-		if (!(text is string)) r = Boo.Lang.Runtime.RuntimeServices.Coerce(r, typeof(string));
-		string s = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(i, UnityEngine.WWW.EscapeURL((string)r)), "&url=");
-		object t = url;
-		if (!(url is string)) t = Boo.Lang.Runtime.RuntimeServices.Coerce(t, typeof(string));
-		string u = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(s, UnityEngine.WWW.EscapeURL((string)t)), "&lang=");
-		object v = lang;
-		if (!(lang is string)) v = Boo.Lang.Runtime.RuntimeServices.Coerce(v, typeof(string));
-		UnityEngine.Application.OpenURL(Boo.Lang.Runtime.RuntimeServices.op_Addition(u, UnityEngine.WWW.EscapeURL((string)v)));
+		UnityEngine.Application.OpenURL(Address + "?text=" + UnityEngine.WWW.EscapeURL((string)Boo.Lang.Runtime.RuntimeServices.Coerce(text, typeof(string))) +
+			"&url=" + UnityEngine.WWW.EscapeURL((string)Boo.Lang.Runtime.RuntimeServices.Coerce(url, typeof(string))) +
+			"&lang=" + UnityEngine.WWW.EscapeURL((string)Boo.Lang.Runtime.RuntimeServices.Coerce(lang, typeof(string))));
 	}
 
 	public virtual void fbShare(object fblink, object fbpictureLink, object fbname, object fbcaption, object fbdescription, object fbredirectUri)
 	{
-		string i = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(ShareUrl, "?app_id="), AppId), "&link=");
-		object r = fblink;
-		if (!(fblink is string)) r = Boo.Lang.Runtime.RuntimeServices.Coerce(r, typeof(string));
-		string s = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(i, UnityEngine.WWW.EscapeURL((string)r)), "&picture=");
-		object t = fbpictureLink;
-		if (!(fbpictureLink is string)) t = Boo.Lang.Runtime.RuntimeServices.Coerce(t, typeof(string));
-		string u = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(s, UnityEngine.WWW.EscapeURL((string)t)), "&name=");
-		object v = fbname;
-		if (!(fbname is string)) v = Boo.Lang.Runtime.RuntimeServices.Coerce(v, typeof(string));
-		string w = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(u, UnityEngine.WWW.EscapeURL((string)v)), "&caption=");
-		object x = fbcaption;
-		if (!(fbcaption is string)) x = Boo.Lang.Runtime.RuntimeServices.Coerce(x, typeof(string));
-		string y = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(w, UnityEngine.WWW.EscapeURL((string)x)), "&description=");
-		object z = fbdescription;
-		if (!(fbdescription is string)) z = Boo.Lang.Runtime.RuntimeServices.Coerce(z, typeof(string));
-		string aa = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(y, UnityEngine.WWW.EscapeURL((string)z)), "&redirect_uri=");
-		object ab = fbredirectUri;
-		if (!(fbredirectUri is string)) ab = Boo.Lang.Runtime.RuntimeServices.Coerce(ab, typeof(string));
-		UnityEngine.Application.OpenURL(Boo.Lang.Runtime.RuntimeServices.op_Addition(aa, UnityEngine.WWW.EscapeURL((string)ab)));
+		UnityEngine.Application.OpenURL(ShareUrl + "?app_id=" + AppId + "&link=" + UnityEngine.WWW.EscapeURL((string)Boo.Lang.Runtime.RuntimeServices.Coerce(fblink, typeof(string))) +
+			"&picture=" + UnityEngine.WWW.EscapeURL((string)Boo.Lang.Runtime.RuntimeServices.Coerce(fbpictureLink, typeof(string))) +
+			"&name=" + UnityEngine.WWW.EscapeURL((string)Boo.Lang.Runtime.RuntimeServices.Coerce(fbname, typeof(string))) +
+			"&caption=" + UnityEngine.WWW.EscapeURL((string)Boo.Lang.Runtime.RuntimeServices.Coerce(fbcaption, typeof(string))) +
+			"&description=" + UnityEngine.WWW.EscapeURL((string)Boo.Lang.Runtime.RuntimeServices.Coerce(fbdescription, typeof(string))) +
+			"&redirect_uri=" + UnityEngine.WWW.EscapeURL((string)Boo.Lang.Runtime.RuntimeServices.Coerce(fbredirectUri, typeof(string))));
 	}
 
 	public virtual void OnCollisionEnter2D(UnityEngine.Collision2D coll)
 	{
-		if (((UnityEngine.Object)coll.gameObject).name == "Duhovka2" || ((UnityEngine.Object)coll.gameObject).name == "Boy") GetComponent<UnityEngine.Rigidbody2D>().AddForce(((UnityEngine.Vector2)(gameObject.transform.up * power)));
-		if ((((UnityEngine.Object)coll.gameObject).name == "Propeller") && isAllowed)
+		if (coll.gameObject.name == "Duhovka2" || coll.gameObject.name == "Boy") GetComponent<UnityEngine.Rigidbody2D>().AddForce(gameObject.transform.up * power);
+		if (coll.gameObject.name == "Propeller" && isAllowed)
 		{
-			GetComponent<UnityEngine.Rigidbody2D>().AddForce(((UnityEngine.Vector2)(gameObject.transform.up * power)));
+			GetComponent<UnityEngine.Rigidbody2D>().AddForce(gameObject.transform.up * power);
 			timeCollision = UnityEngine.Time.time;
 			isAllowed = false;
 		}
 
-		if (((UnityEngine.Object)coll.gameObject).name == "Ventilyator") GetComponent<UnityEngine.Rigidbody2D>().AddForce(((UnityEngine.Vector2)(gameObject.transform.right * power)));
-		if (((UnityEngine.Object)coll.gameObject).name == "Basket_bottom")
+		if (coll.gameObject.name == "Ventilyator") GetComponent<UnityEngine.Rigidbody2D>().AddForce(gameObject.transform.right * power);
+		if (coll.gameObject.name == "Basket_bottom")
 		{
-			UnityEngine.PlayerPrefs.SetInt((Boo.Lang.Runtime.RuntimeServices.op_Addition("Level", UnityEngine.Application.loadedLevel.ToString())), 1);
-			((UnityEngine.MonoBehaviour)((UnityEngine.Object)adMob.GetComponent("AdMobPlugin"))).enabled = true;
-			((UnityEngine.MonoBehaviour)((UnityEngine.Object)adMob.GetComponent("AdMobPluginMockup"))).enabled = true;
+			UnityEngine.PlayerPrefs.SetInt("Level" + UnityEngine.Application.loadedLevel.ToString(), 1);
+			((UnityEngine.MonoBehaviour)adMob.GetComponent("AdMobPlugin")).enabled = true;
+			((UnityEngine.MonoBehaviour)adMob.GetComponent("AdMobPluginMockup")).enabled = true;
 			admobTime = UnityEngine.Time.time;
 			admobStarted = true;
 			finishCollisionCount++;
 			int i;
 			if (finishCollisionCount == 1)
 			{
-				for (i = 0; i < stars.length; i++) levelScore += UnityScript.Lang.UnityBuiltins.parseInt(((object)stars[i]).ToString());
-				if (curentLevelScore < levelScore) UnityEngine.PlayerPrefs.SetInt((Boo.Lang.Runtime.RuntimeServices.op_Addition("LevelScore", UnityEngine.Application.loadedLevel.ToString())), levelScore);
+				for (i = 0; i < stars.length; i++) levelScore += UnityScript.Lang.UnityBuiltins.parseInt(stars[i].ToString());
+				if (curentLevelScore < levelScore) UnityEngine.PlayerPrefs.SetInt("LevelScore" + UnityEngine.Application.loadedLevel.ToString(), levelScore);
 			}
 		}
 	}
@@ -138,22 +118,22 @@ public class BallControllerFinish : UnityEngine.MonoBehaviour
 			UnityEngine.GUI.skin = fbSkin;
 			if (UnityEngine.GUI.Button(new UnityEngine.Rect((UnityEngine.Screen.width / 20 * 18), UnityEngine.Screen.height / 11.25f * 10, (UnityEngine.Screen.width / 20), (UnityEngine.Screen.width / 20)), string.Empty))
 				fbShare(fblink, fbpictureLink, fbname, fbcaption, fbdescription, fbredirectUri);
-			if (UnityEngine.PlayerPrefs.GetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition("LevelScore", UnityEngine.Application.loadedLevel)) == 0)
+			if (UnityEngine.PlayerPrefs.GetInt("LevelScore" + UnityEngine.Application.loadedLevel) == 0)
 			{
 				UnityEngine.GUI.skin = done0Star;
 				UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - UnityEngine.Screen.width / 3.24f / 2, (UnityEngine.Screen.height / 4), UnityEngine.Screen.width / 3.24f, UnityEngine.Screen.height / 5.62f), string.Empty);
 			}
-			else if (UnityEngine.PlayerPrefs.GetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition("LevelScore", UnityEngine.Application.loadedLevel)) == 1)
+			else if (UnityEngine.PlayerPrefs.GetInt("LevelScore" + UnityEngine.Application.loadedLevel) == 1)
 			{
 				UnityEngine.GUI.skin = done1Star;
 				UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - UnityEngine.Screen.width / 3.24f / 2, (UnityEngine.Screen.height / 4), UnityEngine.Screen.width / 3.24f, UnityEngine.Screen.height / 5.62f), string.Empty);
 			}
-			else if (UnityEngine.PlayerPrefs.GetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition("LevelScore", UnityEngine.Application.loadedLevel)) == 2)
+			else if (UnityEngine.PlayerPrefs.GetInt("LevelScore" + UnityEngine.Application.loadedLevel) == 2)
 			{
 				UnityEngine.GUI.skin = done2Star;
 				UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - UnityEngine.Screen.width / 3.24f / 2, (UnityEngine.Screen.height / 4), UnityEngine.Screen.width / 3.24f, UnityEngine.Screen.height / 5.62f), string.Empty);
 			}
-			else if (UnityEngine.PlayerPrefs.GetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition("LevelScore", UnityEngine.Application.loadedLevel)) == 3)
+			else if (UnityEngine.PlayerPrefs.GetInt("LevelScore" + UnityEngine.Application.loadedLevel) == 3)
 			{
 				UnityEngine.GUI.skin = done3Star;
 				UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - UnityEngine.Screen.width / 3.24f / 2, (UnityEngine.Screen.height / 4), UnityEngine.Screen.width / 3.24f, UnityEngine.Screen.height / 5.62f), string.Empty);

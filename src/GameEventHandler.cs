@@ -162,7 +162,7 @@ public class GameEventHandler : UnityEngine.MonoBehaviour
 		string fbname = "Hedgie Ball achievement";
 		string fbdescription = "I cleared level in Hedgie Ball";
 		string fbredirectUri = "http://www.facebook.com";
-		UnityEngine.Application.OpenURL(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(ShareUrl, "?app_id="), appId), "&link="), UnityEngine.WWW.EscapeURL(fblink)), "&picture="), UnityEngine.WWW.EscapeURL(fbpictureLink)), "&name="), UnityEngine.WWW.EscapeURL(fbname)), "&caption="), UnityEngine.WWW.EscapeURL(fbcaption)), "&description="), UnityEngine.WWW.EscapeURL(fbdescription)), "&redirect_uri="), UnityEngine.WWW.EscapeURL(fbredirectUri)));
+		UnityEngine.Application.OpenURL(ShareUrl + "?app_id=" + appId + "&link=" + UnityEngine.WWW.EscapeURL(fblink) + "&picture=" + UnityEngine.WWW.EscapeURL(fbpictureLink) + "&name=" + UnityEngine.WWW.EscapeURL(fbname) + "&caption=" + UnityEngine.WWW.EscapeURL(fbcaption) + "&description=" + UnityEngine.WWW.EscapeURL(fbdescription) + "&redirect_uri=" + UnityEngine.WWW.EscapeURL(fbredirectUri));
 	}
 
 	public virtual void TwitterShare()
@@ -171,7 +171,7 @@ public class GameEventHandler : UnityEngine.MonoBehaviour
 		string lang = "en";
 		string text = "I cleared level in the Hedgie Ball";
 		string url = "http://play.google.com/hedgieball";
-		UnityEngine.Application.OpenURL(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Address, "?text="), UnityEngine.WWW.EscapeURL(text)), "&url="), UnityEngine.WWW.EscapeURL(url)), "\t&lang="), UnityEngine.WWW.EscapeURL(lang)));
+		UnityEngine.Application.OpenURL(Address + "?text=" + UnityEngine.WWW.EscapeURL(text) + "&url=" + UnityEngine.WWW.EscapeURL(url) + "\t&lang=" + UnityEngine.WWW.EscapeURL(lang));
 	}
 
 	public virtual void Main()
