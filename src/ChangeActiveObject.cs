@@ -12,10 +12,10 @@ public class ChangeActiveObject : UnityEngine.MonoBehaviour
 	public UnityEngine.GameObject objectWithRotation2;
 	public virtual void Update()
 	{
-		hit = UnityEngine.Physics2D.Raycast((UnityEngine.Vector2)UnityEngine.Camera.main.ScreenToWorldPoint(UnityEngine.Input.mousePosition), UnityEngine.Vector2.zero);
+		hit = UnityEngine.Physics2D.Raycast(UnityEngine.Camera.main.ScreenToWorldPoint(UnityEngine.Input.mousePosition), UnityEngine.Vector2.zero);
 		if (hit.collider != null)
 		{
-			if (((UnityEngine.Object)hit.collider).name == ((UnityEngine.Object)objectWithRotation1).name)
+			if (hit.collider.name == objectWithRotation1.name)
 			{
 				isObj1 = true;
 				isObj2 = false;
@@ -23,7 +23,7 @@ public class ChangeActiveObject : UnityEngine.MonoBehaviour
 				isObj4 = false;
 			}
 
-			if (((UnityEngine.Object)hit.collider).name == ((UnityEngine.Object)objectWithRotation2).name)
+			if (hit.collider.name == objectWithRotation2.name)
 			{
 				isObj1 = false;
 				isObj2 = true;
@@ -31,7 +31,7 @@ public class ChangeActiveObject : UnityEngine.MonoBehaviour
 				isObj4 = false;
 			}
 
-			if (((UnityEngine.Object)hit.collider).name == ((UnityEngine.Object)objectWithOtherScript3).name)
+			if (hit.collider.name == objectWithOtherScript3.name)
 			{
 				isObj1 = false;
 				isObj2 = false;
@@ -39,7 +39,7 @@ public class ChangeActiveObject : UnityEngine.MonoBehaviour
 				isObj4 = false;
 			}
 
-			if (((UnityEngine.Object)hit.collider).name == ((UnityEngine.Object)objectWithOtherScript4).name)
+			if (hit.collider.name == objectWithOtherScript4.name)
 			{
 				isObj1 = false;
 				isObj2 = false;

@@ -10,24 +10,24 @@ public class ChangeActiveObject1Rot : UnityEngine.MonoBehaviour
 	public UnityEngine.GameObject objectWithRotation1;
 	public virtual void Update()
 	{
-		hit = UnityEngine.Physics2D.Raycast((UnityEngine.Vector2)UnityEngine.Camera.main.ScreenToWorldPoint(UnityEngine.Input.mousePosition), UnityEngine.Vector2.zero);
+		hit = UnityEngine.Physics2D.Raycast(UnityEngine.Camera.main.ScreenToWorldPoint(UnityEngine.Input.mousePosition), UnityEngine.Vector2.zero);
 		if (hit.collider != null)
 		{
-			if (((UnityEngine.Object)hit.collider).name == ((UnityEngine.Object)objectWithRotation1).name)
+			if (hit.collider.name == objectWithRotation1.name)
 			{
 				isObj1 = true;
 				isObj3 = false;
 				isObj4 = false;
 			}
 
-			if (((UnityEngine.Object)hit.collider).name == ((UnityEngine.Object)objectWithOtherScript3).name)
+			if (hit.collider.name == objectWithOtherScript3.name)
 			{
 				isObj1 = false;
 				isObj3 = true;
 				isObj4 = false;
 			}
 
-			if (((UnityEngine.Object)hit.collider).name == ((UnityEngine.Object)objectWithOtherScript4).name)
+			if (hit.collider.name == objectWithOtherScript4.name)
 			{
 				isObj1 = false;
 				isObj3 = false;

@@ -3,7 +3,7 @@ public class IceCream : UnityEngine.MonoBehaviour
 {
 	public virtual void OnCollisionEnter2D(UnityEngine.Collision2D coll)
 	{
-		if (((UnityEngine.Object)coll.gameObject).name == "Ball") ((UnityEngine.Renderer)GetComponent<UnityEngine.SpriteRenderer>()).enabled = false;
+		if (coll.gameObject.name == "Ball") GetComponent<UnityEngine.SpriteRenderer>().enabled = false;
 	}
 
 	public virtual void Main()

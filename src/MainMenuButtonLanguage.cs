@@ -5,7 +5,7 @@ public class MainMenuButtonLanguage : UnityEngine.MonoBehaviour
 	public UnityEngine.Sprite rusSprite;
 	public virtual void Start()
 	{
-		if ((UnityEngine.Application.systemLanguage).ToString() == "Russian") ((UnityEngine.UI.Button)((UnityEngine.Component)this).gameObject.GetComponent(typeof(UnityEngine.UI.Button))).image.sprite = rusSprite; else ((UnityEngine.UI.Button)((UnityEngine.Component)this).gameObject.GetComponent(typeof(UnityEngine.UI.Button))).image.sprite = engSprite;
+		if (UnityEngine.Application.systemLanguage.ToString() == "Russian") ((UnityEngine.UI.Button)gameObject.GetComponent(typeof(UnityEngine.UI.Button))).image.sprite = rusSprite; else ((UnityEngine.UI.Button)gameObject.GetComponent(typeof(UnityEngine.UI.Button))).image.sprite = engSprite;
 	}
 
 	public virtual void Main()
