@@ -70,14 +70,12 @@ public class Rotation : MonoBehaviour
 
 	public virtual void OnMouseDrag()
 	{
-		bool flag = true;
 		time2 = Time.time;
 		time3 = time2 - time1;
-		bool flag2 = countDoubleClicks % 2 == 0;
 		// The object moves only after the press has lasted more than 0.15 s, so the quick clicks
 		// of a double-click don't shift it. It also moves only in even parity and only while its
 		// Rigidbody2D is kinematic.
-		if (flag2 && !(time3 <= 0.15f) && ((Rigidbody2D)GetComponent(typeof(Rigidbody2D))).isKinematic == flag)
+		if (countDoubleClicks % 2 == 0 && !(time3 <= 0.15f) && GetComponent<Rigidbody2D>().isKinematic)
 		{
 			point = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 			point.z = gameObject.transform.position.z;
@@ -89,8 +87,7 @@ public class Rotation : MonoBehaviour
 	{
 		if (Time.timeScale != 0)
 		{
-			bool flag = isDoubleClicked && countDoubleClicks % 2 != 0 && gravityRotation;
-			if (flag)
+			if (isDoubleClicked && countDoubleClicks % 2 != 0 && gravityRotation)
 			{
 				if (Input.GetMouseButtonDown(0))
 				{
@@ -122,8 +119,7 @@ public class Rotation : MonoBehaviour
 		{
 			// A second release within 0.4 s of the first counts as a double-click. After that,
 			// clicks are ignored for 0.4 s so a third quick click cannot start a new pair.
-			bool flag = doubleClickStart > 0f && Time.time - doubleClickStart < 0.4f;
-			if (flag)
+			if (doubleClickStart > 0f && Time.time - doubleClickStart < 0.4f)
 			{
 				OnDoubleClick();
 				doubleClickStart = -1f;

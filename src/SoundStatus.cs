@@ -19,23 +19,20 @@ public class SoundStatus : MonoBehaviour
 	public virtual void Start()
 	{
 		buttonSoundOn.onClick.AddListener(() => SetSoundSprite());
-		bool flag = PlayerPrefs.GetInt("SoundState") == 1 || !PlayerPrefs.HasKey("SoundState");
-		if (!flag)
+		if (PlayerPrefs.GetInt("SoundState") != 1 && PlayerPrefs.HasKey("SoundState"))
 		{
 			buttonSoundOn.image.sprite = buttonSoundOffSprite;
-			return;
 		}
+		else
 		{
 			buttonSoundOn.image.sprite = buttonSoundOnSprite;
-			return;
 		}
 	}
 
 	public virtual void SetSoundSprite()
 	{
 		// Any nonzero volume counts as on, so this click turns it off.
-		bool flag = AudioListener.volume != 0f;
-		if (flag)
+		if (AudioListener.volume != 0f)
 		{
 			Debug.Log("Off");
 			PlayerPrefs.SetInt("SoundState", 0);

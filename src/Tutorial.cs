@@ -63,8 +63,7 @@ public class Tutorial : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = Input.GetKeyDown(KeyCode.Escape);
-		if (flag)
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			Application.LoadLevel("MainMenu");
 		}
@@ -74,8 +73,7 @@ public class Tutorial : MonoBehaviour
 	{
 		// OnGUI can run several times a frame, so pannelIntro2Moved keeps the tween from
 		// restarting.
-		bool flag = tutorialDrag && tutorialDragOwn && !pannelIntro2Moved;
-		if (flag)
+		if (tutorialDrag && tutorialDragOwn && !pannelIntro2Moved)
 		{
 			iTween.MoveTo(PannelIntro2, iTween.Hash("position", new Vector3(PannelIntro2.transform.position.x, PannelIntro1Ypos, 0f), "time", 0.5f));
 			pannelIntro2Moved = true;

@@ -93,8 +93,7 @@ public class Tutorial2 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = Input.GetKeyDown(KeyCode.Escape);
-		if (flag)
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			Application.LoadLevel("Scene0");
 		}
@@ -102,14 +101,12 @@ public class Tutorial2 : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool flag = tutorialPlayed1;
-		if (flag)
+		if (tutorialPlayed1)
 		{
 			// Waits more than 3 s after the first run started, then slides in PannelTutorial2. For
 			// example, a run at 10 s fires once Time.time passes 13. Clearing tutorialPlayed1
 			// makes the tween start only once.
-			bool flag2 = !(Time.time - timePlayPressed1 > (float)3);
-			if (!flag2)
+			if (Time.time - timePlayPressed1 > 3)
 			{
 				tutorialPlayed0 = false;
 				iTween.MoveTo(PannelTutorial2, iTween.Hash("position", new Vector3(PannelTutorial2.transform.position.x, PannelTutorial1Ypos, 0f), "time", 0.5f));
@@ -118,11 +115,9 @@ public class Tutorial2 : MonoBehaviour
 				isStep2 = false;
 			}
 		}
-		bool flag3 = tutorialPlayed0;
-		if (flag3)
+		if (tutorialPlayed0)
 		{
-			bool flag4 = isStep3;
-			if (flag4)
+			if (isStep3)
 			{
 				// Starting a run turns gravity on, makes both bodies dynamic and saves object1's
 				// pose for the reset. It also forces TutorialRotation2 into drag parity and blocks
@@ -146,8 +141,7 @@ public class Tutorial2 : MonoBehaviour
 				isStep3Fix = false;
 				tutorialPlayed0 = false;
 			}
-			bool flag5 = isStep3Fix;
-			if (flag5)
+			if (isStep3Fix)
 			{
 				// The reset puts the ball back at its Start position with gravity off. It makes
 				// both bodies kinematic so physics stops moving them.
@@ -165,8 +159,7 @@ public class Tutorial2 : MonoBehaviour
 				object1.GetComponent<Rigidbody2D>().isKinematic = true;
 				// Restores object1 only if a run saved its pose. It then allows rotation mode
 				// again, and tutorialFixed records that a reset happened.
-				bool flag6 = durakSec != 0;
-				if (flag6)
+				if (durakSec != 0)
 				{
 					Vector3 position3 = object1.transform.position;
 					position3.x = Xobject1;
@@ -184,11 +177,9 @@ public class Tutorial2 : MonoBehaviour
 				}
 			}
 		}
-		bool flag7 = tutorialPlayed2;
-		if (flag7)
+		if (tutorialPlayed2)
 		{
-			bool flag8 = isStep3;
-			if (flag8)
+			if (isStep3)
 			{
 				// This is the same run start as above, but it stays in this phase so the player
 				// can run and reset again. countPlayPressed and timePlayPressed2 arm the final
@@ -208,8 +199,7 @@ public class Tutorial2 : MonoBehaviour
 				timePlayPressed2 = Time.time;
 				isStep3 = false;
 			}
-			bool flag9 = isStep3Fix;
-			if (flag9)
+			if (isStep3Fix)
 			{
 				GameObject.FindWithTag("Player").GetComponent<Rigidbody2D>().gravityScale = (float)0;
 				Vector3 position5 = GameObject.FindWithTag("Player").transform.position;
@@ -223,8 +213,7 @@ public class Tutorial2 : MonoBehaviour
 				ball.GetComponent<Rigidbody2D>().isKinematic = true;
 				ball.GetComponent<Rigidbody2D>().gravityScale = (float)0;
 				object1.GetComponent<Rigidbody2D>().isKinematic = true;
-				bool flag10 = durakSec != 0;
-				if (flag10)
+				if (durakSec != 0)
 				{
 					Vector3 position7 = object1.transform.position;
 					position7.x = Xobject1;
@@ -242,20 +231,16 @@ public class Tutorial2 : MonoBehaviour
 				}
 			}
 		}
-		bool flag11 = tutorialFixed;
-		if (flag11)
+		if (tutorialFixed)
 		{
-			bool flag12 = countPlayPressed == 2;
-			if (flag12)
+			if (countPlayPressed == 2)
 			{
 				// For example, with the later-phase run at 20 s, from 26 s on a drag or rotation
 				// after a reset slides PannelTutorial3 to PannelTutorial1's height. Clearing
 				// countPlayPressed makes the tween start only once.
-				bool flag13 = !(Time.time - timePlayPressed2 > (float)6);
-				if (!flag13)
+				if (Time.time - timePlayPressed2 > 6)
 				{
-					bool flag14 = tutorialDrag || tutorialRotate;
-					if (flag14)
+					if (tutorialDrag || tutorialRotate)
 					{
 						iTween.MoveTo(PannelTutorial3, iTween.Hash("position", new Vector3(PannelTutorial3.transform.position.x, PannelTutorial1Ypos, 0f), "time", 0.5f));
 						countPlayPressed = 0;

@@ -76,8 +76,7 @@ public class TutorialRotation : MonoBehaviour
 		// A drag counts only when the object is more than 1 unit from its start on both axes at
 		// once. For example, with the start at (0,0), a pointer at (2, 0.5) does not count and one
 		// at (2, 1.5) does.
-		bool flag = !(Mathf.Abs(point.x - point2.x) <= 1f) && !(Mathf.Abs(point.y - point2.y) <= 1f);
-		if (flag)
+		if (!(Mathf.Abs(point.x - point2.x) <= 1f) && !(Mathf.Abs(point.y - point2.y) <= 1f))
 		{
 			isDraged = true;
 		}
@@ -85,19 +84,16 @@ public class TutorialRotation : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = isDraged;
-		if (flag)
+		if (isDraged)
 		{
 			// Waits for the Rigidbody2D to sleep, so tutorialDrag is set once the piece has
 			// settled. It keeps being set every frame after that.
-			bool flag2 = gameObject.GetComponent<Rigidbody2D>().IsSleeping();
-			if (flag2)
+			if (gameObject.GetComponent<Rigidbody2D>().IsSleeping())
 			{
 				cameraObject.GetComponent<Tutorial>().tutorialDrag = true;
 			}
 		}
-		bool flag3 = isDoubleClicked && countDoubleClicks % 2 != 0 && gravityRotation;
-		if (flag3)
+		if (isDoubleClicked && countDoubleClicks % 2 != 0 && gravityRotation)
 		{
 			if (Input.GetMouseButtonDown(0))
 			{
@@ -115,8 +111,7 @@ public class TutorialRotation : MonoBehaviour
 		}
 		// Even parity after a double-click means the player entered and then left rotate mode,
 		// which completes the rotate step. The flag is set again every frame while this holds.
-		bool flag4 = isDoubleClicked && countDoubleClicks % 2 == 0;
-		if (flag4)
+		if (isDoubleClicked && countDoubleClicks % 2 == 0)
 		{
 			((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = spriteImage1;
 			cameraObject.GetComponent<Tutorial>().tutorialRotate = true;
@@ -127,8 +122,7 @@ public class TutorialRotation : MonoBehaviour
 	{
 		if (!disableClicks)
 		{
-			bool flag = doubleClickStart > 0f && Time.time - doubleClickStart < 0.4f;
-			if (flag)
+			if (doubleClickStart > 0f && Time.time - doubleClickStart < 0.4f)
 			{
 				OnDoubleClick();
 				doubleClickStart = -1f;

@@ -80,8 +80,7 @@ public class TutorialRotation2 : MonoBehaviour
 		time2 = Time.time;
 		time3 = time2 - time1;
 		// Even parity is drag mode, so after a double-click into rotate mode, drags are ignored.
-		bool flag = countDoubleClicks % 2 == 0;
-		if (flag)
+		if (countDoubleClicks % 2 == 0)
 		{
 			if (!(time3 <= 0.15f))
 			{
@@ -91,8 +90,7 @@ public class TutorialRotation2 : MonoBehaviour
 				// tutorialDrag is set while the pointer stays within 5 units of the start on both
 				// axes. For example, with the start at (0,0), a pointer at (3, -4) sets it and one
 				// at (6, 0) does not.
-				bool flag2 = !(Mathf.Abs(point.x - point2.x) >= 5f) && !(Mathf.Abs(point.y - point2.y) >= 5f);
-				if (flag2)
+				if (!(Mathf.Abs(point.x - point2.x) >= 5f) && !(Mathf.Abs(point.y - point2.y) >= 5f))
 				{
 					cameraObject.GetComponent<Tutorial2>().tutorialDrag = true;
 				}
@@ -102,8 +100,7 @@ public class TutorialRotation2 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = isDoubleClicked && countDoubleClicks % 2 != 0 && gravityRotation;
-		if (flag)
+		if (isDoubleClicked && countDoubleClicks % 2 != 0 && gravityRotation)
 		{
 			if (Input.GetMouseButtonDown(0))
 			{
@@ -121,8 +118,7 @@ public class TutorialRotation2 : MonoBehaviour
 		}
 		// Returning to even parity after a double-click sets tutorialRotate every frame. Tutorial2
 		// resetting countDoubleClicks to 0 also lands here once any double-click has happened.
-		bool flag2 = isDoubleClicked && countDoubleClicks % 2 == 0;
-		if (flag2)
+		if (isDoubleClicked && countDoubleClicks % 2 == 0)
 		{
 			((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = spriteImage1;
 			cameraObject.GetComponent<Tutorial2>().tutorialRotate = true;
@@ -133,8 +129,7 @@ public class TutorialRotation2 : MonoBehaviour
 	{
 		if (!disableClicks)
 		{
-			bool flag = doubleClickStart > 0f && Time.time - doubleClickStart < 0.4f;
-			if (flag)
+			if (doubleClickStart > 0f && Time.time - doubleClickStart < 0.4f)
 			{
 				OnDoubleClick();
 				doubleClickStart = -1f;
