@@ -95,13 +95,12 @@ public class Rotation : MonoBehaviour
 					v3 = Input.mousePosition - screenPos;
 					// Stores the gap between the object's angle and the pointer's angle, so
 					// rotation continues from the current pose instead of snapping to the pointer.
-					// 57.29578 turns Atan2's radians into degrees.
-					angleOffset = (Mathf.Atan2(base.transform.right.y, base.transform.right.x) - Mathf.Atan2(v3.y, v3.x)) * 57.29578f;
+					angleOffset = (Mathf.Atan2(base.transform.right.y, base.transform.right.x) - Mathf.Atan2(v3.y, v3.x)) * Mathf.Rad2Deg;
 				}
 				if (Input.GetMouseButton(0))
 				{
 					v3 = Input.mousePosition - screenPos;
-					angle = Mathf.Atan2(v3.y, v3.x) * 57.29578f;
+					angle = Mathf.Atan2(v3.y, v3.x) * Mathf.Rad2Deg;
 					base.transform.eulerAngles = new Vector3(0f, 0f, angle + angleOffset);
 				}
 				((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = spriteImage2;

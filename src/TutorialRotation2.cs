@@ -106,12 +106,12 @@ public class TutorialRotation2 : MonoBehaviour
 			{
 				screenPos = myCam.WorldToScreenPoint(base.transform.position);
 				v3 = Input.mousePosition - screenPos;
-				angleOffset = (Mathf.Atan2(base.transform.right.y, base.transform.right.x) - Mathf.Atan2(v3.y, v3.x)) * 57.29578f;
+				angleOffset = (Mathf.Atan2(base.transform.right.y, base.transform.right.x) - Mathf.Atan2(v3.y, v3.x)) * Mathf.Rad2Deg;
 			}
 			if (Input.GetMouseButton(0))
 			{
 				v3 = Input.mousePosition - screenPos;
-				angle = Mathf.Atan2(v3.y, v3.x) * 57.29578f;
+				angle = Mathf.Atan2(v3.y, v3.x) * Mathf.Rad2Deg;
 				base.transform.eulerAngles = new Vector3(0f, 0f, angle + angleOffset);
 			}
 			((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = spriteImage2;
